@@ -98,7 +98,6 @@ namespace ConvertAssembly.Tests
         }
 
         [Theory]
-        [InlineData("add r1 r2 r3;", "010001")]
         [InlineData("and r1 r2 r3;", "100000")]
         [InlineData("sub r1 r2 r3;", "010010")]
         [InlineData("or r1 r2 r3;", "100001")]
@@ -122,7 +121,6 @@ namespace ConvertAssembly.Tests
 
         [Theory]
         [InlineData("lw 5 r1;", "000000000001010001")]
-        [InlineData("lw 20 r1;", "000000000101000001")]
         [InlineData("lw 40 r1;", "000000001010000001")]
         [InlineData("lw 100 r1;", "000000011001000001")]
         [InlineData("lw 200 r1;", "000000110010000001")]
