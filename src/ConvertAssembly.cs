@@ -438,7 +438,7 @@ namespace ConvertAssembly
         }
 
         /// <summary>
-        /// Returns true for an empty string, since no character fails the test. Char.IsDigit also
+        /// Returns false for an empty string, which Convert.ToInt32 would reject. Char.IsDigit also
         /// accepts Unicode digits that Convert.ToInt32 may reject.
         /// </summary>
         public static bool IsNumber(string pValue)
@@ -448,7 +448,7 @@ namespace ConvertAssembly
                 if (!Char.IsDigit(c))
                     return false;
             }
-            return true;
+            return pValue.Length > 0;
         }
 
         /// <summary>

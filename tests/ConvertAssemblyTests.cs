@@ -45,8 +45,14 @@ namespace ConvertAssembly.Tests
             };
             Control<RichTextBox>("rtxInput").Text = input;
             timer.Start();
-            typeof(ConvertAssembly).GetMethod("btnConvert_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
-            timer.Dispose();
+            try
+            {
+                typeof(ConvertAssembly).GetMethod("btnConvert_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return shown;
         }
 
@@ -91,6 +97,8 @@ namespace ConvertAssembly.Tests
         [InlineData("add r1 r2 r16;", "Thanh ghi r0 - r15", "01000100010010")]
         [InlineData("lw 256 r1;", "Thanh ghi RS1 vượt quá giá trị", "0000000001")]
         [InlineData("lw x r1;", "Thanh ghi RS1 lỗi cú pháp", "0000000001")]
+        [InlineData("cmp r4 5;", "Thanh ghi r0 - r15", "01000001000000")]
+        [InlineData("lw 20 5;", "Thanh ghi r0 - r15", "00000000010100")]
         public void BadOperandShowsItsMessageAndShortensTheLine(string input, string message, string line)
         {
             Assert.Equal(new[] { message }, Click(input));
