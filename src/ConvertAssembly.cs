@@ -203,9 +203,7 @@ namespace ConvertAssembly
                 }
                 else if (sub.Contains("jnz"))
                 {
-                    // "jnz" gets the same opcode as "jmp", but it is never reached for a statement
-                    // that also contains "jmp".
-                    rtxOutput.AppendText("110000");
+                    rtxOutput.AppendText("110100");
                     SubReg(sub);
                     rtxOutput.AppendText("\n");
                 }

@@ -120,6 +120,7 @@ namespace ConvertAssembly.Tests
         [InlineData("cmp r4 r5;", "010000010000000101")]
         [InlineData("not r6 r7;", "100011011000000111")]
         [InlineData("jmp r3;", "110000000000000011")]
+        [InlineData("jnz 5;", "110100000000000101")]
         [InlineData("add r1 2 r3;", "010001000100100011")]
         public void OperandForms(string input, string line)
         {
