@@ -46,8 +46,8 @@ namespace ConvertAssembly
             Console.WriteLine("idCommand: " + idCommand);
 
             String[] command = c.Split('\n');
-            // Joining with "" removes the line breaks but keeps any '\r', which then becomes part
-            // of the next statement's text.
+            // Joining with "" removes the line breaks but keeps any '\r'; one that starts a
+            // statement is trimmed off with its leading spaces.
             StringBuilder sb = new StringBuilder(string.Join("",command));
             int start = 0;
             int count = 0;
@@ -56,7 +56,7 @@ namespace ConvertAssembly
                 if (sb[i] == ';')
                 {
                     count++;
-                    sCode = sb.ToString(start,i - start + 1);
+                    sCode = sb.ToString(start,i - start + 1).Trim();
                     mList.Add(sCode);
                     sCode = "";
                     start = i+1;
