@@ -109,8 +109,9 @@ namespace ConvertAssembly
                     }
 
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
+                    MessageBox.Show(err.Message);
                 }
             }
             else
