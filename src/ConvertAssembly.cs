@@ -74,18 +74,17 @@ namespace ConvertAssembly
             rtxOutput.Text = "";
             mList.Clear();
             sCode = "";
-            if (!rtxInput.Text.ToString().Equals(""))
+            if (!rtxInput.Text.Equals(""))
             {
-                Command(rtxInput.Text.ToString());
+                Command(rtxInput.Text);
                 PCommand();
                 try
                 {
-                    String regout = rtxOutput.Text.ToString();
                     // Each line of the output box becomes one line in the file. Because PCommand
                     // ends every instruction with "\n", the last piece is empty and the file ends
                     // with one extra blank line.
-                    String[] out1 = regout.Split('\n');
-                    String newline = Environment.NewLine.ToString();
+                    String[] out1 = rtxOutput.Text.Split('\n');
+                    String newline = Environment.NewLine;
                     // FileMode.Create truncates the file on every conversion, so the file holds
                     // only the latest program.
                     using (FileStream fs = new FileStream(path, FileMode.Create))
@@ -308,14 +307,14 @@ namespace ConvertAssembly
             {
                 // A single operand is either a number or a register, padded with eight zeros
                 // before it. For example "jmp 5;" gives "00000000" + "0101".
-                if (IsNumber((substring[1].Substring(0, substring[1].Length - 1))))
+                if (IsNumber(substring[1].Substring(0, substring[1].Length - 1)))
                 {
-                    rtxOutput.AppendText("00000000" + DectoBinary((substring[1].Substring(0, substring[1].Length - 1))));
+                    rtxOutput.AppendText("00000000" + DectoBinary(substring[1].Substring(0, substring[1].Length - 1)));
                 }
                 else
                 {
                     rtxOutput.AppendText("00000000");
-                    PReg((substring[1].Substring(0, substring[1].Length - 1)));
+                    PReg(substring[1].Substring(0, substring[1].Length - 1));
                 }
             }
             if (substring.Length == 3)
@@ -368,7 +367,7 @@ namespace ConvertAssembly
                     }
                     else
                     {
-                        PReg((substring[2].Substring(0, substring[2].Length - 1)));
+                        PReg(substring[2].Substring(0, substring[2].Length - 1));
                     }
                 }
                 else
@@ -385,7 +384,7 @@ namespace ConvertAssembly
                         else
                         {
                             rtxOutput.AppendText("0000");
-                            PReg((substring[2].Substring(0, substring[2].Length - 1)));
+                            PReg(substring[2].Substring(0, substring[2].Length - 1));
                         }
                     }
                     else
@@ -402,7 +401,7 @@ namespace ConvertAssembly
                         else
                         {
                             rtxOutput.AppendText("0000");
-                            PReg((substring[2].Substring(0, substring[2].Length - 1)));
+                            PReg(substring[2].Substring(0, substring[2].Length - 1));
                         }
                     }
                 }
