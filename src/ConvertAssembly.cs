@@ -50,12 +50,10 @@ namespace ConvertAssembly
             // statement is trimmed off with its leading spaces.
             StringBuilder sb = new StringBuilder(string.Join("",command));
             int start = 0;
-            int count = 0;
             for (int i = 0; i < sb.Length; i++)
             {
                 if (sb[i] == ';')
                 {
-                    count++;
                     sCode = sb.ToString(start,i - start + 1).Trim();
                     mList.Add(sCode);
                     sCode = "";
@@ -456,17 +454,13 @@ namespace ConvertAssembly
         /// </summary>
         private static String DectoBinary(String text)
         {
-            int decimalNum = Convert.ToInt32(text);
             int multiplier = 1;
             int binaryNum = 0;
 
-            for (int quotient = decimalNum; quotient > 0; quotient /= 2)
+            for (int quotient = Convert.ToInt32(text); quotient > 0; quotient /= 2)
             {
-                // decimalNum is halved in step with quotient, so both count down together and the
-                // loop stops when the value reaches zero.
-                binaryNum += (decimalNum % 2) * multiplier;
+                binaryNum += (quotient % 2) * multiplier;
                 multiplier *= 10;
-                decimalNum = decimalNum / 2;
                 Console.Write(binaryNum);
 
             }
