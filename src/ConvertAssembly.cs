@@ -81,19 +81,19 @@ namespace ConvertAssembly
                     // Each line of the output box becomes one line in the file. Because PCommand
                     // ends every instruction with "\n", the last piece is empty and the file ends
                     // with one extra blank line.
-                    String[] out1 = rtxOutput.Text.Split('\n');
+                    String[] lines = rtxOutput.Text.Split('\n');
                     String newline = Environment.NewLine;
                     // FileMode.Create truncates the file on every conversion, so the file holds
                     // only the latest program.
                     using (FileStream fs = new FileStream(path, FileMode.Create))
                     {
-                        for (int i = 0; i < out1.Length; i++)
+                        for (int i = 0; i < lines.Length; i++)
                         {
                             try
                             {
                                 // UTF8Encoding(true) asks for a byte order mark, but GetBytes
                                 // never emits one, so the file is written without a preamble.
-                                Byte[] dat = new UTF8Encoding(true).GetBytes(out1[i]);
+                                Byte[] dat = new UTF8Encoding(true).GetBytes(lines[i]);
                                 fs.Write(dat, 0, dat.Length);
                                 Byte[] end = new UTF8Encoding(true).GetBytes(newline);
                                 fs.Write(end, 0, end.Length);
@@ -289,9 +289,9 @@ namespace ConvertAssembly
         }
 
         /// <summary>
-        /// Encodes the operands after the mnemonic from the number of space-separated tokens. A
-        /// single space is assumed between tokens and the last token ends with ';', which is
-        /// removed by cutting off the last character. Two or more spaces in a row give empty tokens
+        /// Encodes the operands after the mnemonic from the number of space-separated substring. A
+        /// single space is assumed between substring and the last token ends with ';', which is
+        /// removed by cutting off the last character. Two or more spaces in a row give empty substring
         /// and change the count.
         /// </summary>
         private void SubReg(String text)
@@ -324,24 +324,24 @@ namespace ConvertAssembly
                         // For "lw" the first operand must parse as a number from 0 to 255. The
                         // padding makes it 8 bits, e.g. 20 gives "10100" padded to "00010100". A
                         // value outside this range shows a message and appends nothing.
-                        Int16 tem = Int16.Parse(substring[1]);
-                        if (tem >= 0 && tem <= 15)
+                        Int16 address = Int16.Parse(substring[1]);
+                        if (address >= 0 && address <= 15)
                         {
                             rtxOutput.AppendText("0000" + DectoBinary(substring[1]));
                         }
-                        else if (tem >= 16 && tem <= 31)
+                        else if (address >= 16 && address <= 31)
                         {
                             rtxOutput.AppendText("000" + DectoBinary(substring[1]));
                         }
-                        else if (tem >= 32 && tem <= 63)
+                        else if (address >= 32 && address <= 63)
                         {
                             rtxOutput.AppendText("00" + DectoBinary(substring[1]));
                         }
-                        else if (tem >= 64 && tem <= 127)
+                        else if (address >= 64 && address <= 127)
                         {
                             rtxOutput.AppendText("0" + DectoBinary(substring[1]));
                         }
-                        else if (tem > 127 && tem <= 255)
+                        else if (address > 127 && address <= 255)
                         {
                             rtxOutput.AppendText(DectoBinary(substring[1]));
                         }
@@ -358,10 +358,10 @@ namespace ConvertAssembly
                     // The second "lw" operand is read from between its first character and the
                     // trailing ';', so a form like "[12];" gives "12". If that is not numeric, the
                     // token minus only the ';' is looked up as a register.
-                    String tem1 = substring[2].Substring(1, substring[2].Length - 2);
-                    if (IsNumber(tem1))
+                    String number = substring[2].Substring(1, substring[2].Length - 2);
+                    if (IsNumber(number))
                     {
-                        rtxOutput.AppendText(DectoBinary(tem1));
+                        rtxOutput.AppendText(DectoBinary(number));
                     }
                     else
                     {
@@ -404,7 +404,7 @@ namespace ConvertAssembly
                     }
                 }
             }
-            // For three or more operands, tokens 1 and 2 carry no ';', and only the last token
+            // For three or more operands, substring 1 and 2 carry no ';', and only the last token
             // read (index 3) has its ';' removed. Tokens past index 3 are ignored.
             if (substring.Length >= 4) // 3 Thanh gi
             {
@@ -419,14 +419,14 @@ namespace ConvertAssembly
                     PReg(substring[2]);
                 }
 
-                String tem2 = substring[3].Substring(0, substring[3].Length - 1);
-                if (IsNumber(tem2))
+                String lastOperand = substring[3].Substring(0, substring[3].Length - 1);
+                if (IsNumber(lastOperand))
                 {
-                    rtxOutput.AppendText(DectoBinary(tem2));
+                    rtxOutput.AppendText(DectoBinary(lastOperand));
                 }
                 else
                 {
-                    PReg(tem2);
+                    PReg(lastOperand);
                 }
 
 
@@ -464,20 +464,20 @@ namespace ConvertAssembly
                 Console.Write(binaryNum);
 
             }
-            String re = Convert.ToString(binaryNum);
-            if (re.Length == 1)
+            String result = Convert.ToString(binaryNum);
+            if (result.Length == 1)
             {
-                re = "000" + re;
+                result = "000" + result;
             }
-            else if (re.Length == 2)
+            else if (result.Length == 2)
             {
-                re = "00" + re;
+                result = "00" + result;
             }
-            else if (re.Length == 3)
+            else if (result.Length == 3)
             {
-                re = "0" + re;
+                result = "0" + result;
             }
-            return re;
+            return result;
         }
     }
 }
