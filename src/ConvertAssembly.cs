@@ -356,7 +356,7 @@ namespace ConvertAssembly
                     }
 
                     // The second "lw" operand is read from between its first character and the
-                    // trailing ';', so a form like "[12];" gives "12". If that is not numeric, the
+                    // trailing ';', so "r12;" gives "12". If that is not numeric, the
                     // token minus only the ';' is looked up as a register.
                     String number = substring[2].Substring(1, substring[2].Length - 2);
                     if (IsNumber(number))
