@@ -289,9 +289,9 @@ namespace ConvertAssembly
         }
 
         /// <summary>
-        /// Encodes the operands after the mnemonic from the number of space-separated substring. A
-        /// single space is assumed between substring and the last token ends with ';', which is
-        /// removed by cutting off the last character. Two or more spaces in a row give empty substring
+        /// Encodes the operands after the mnemonic from the number of space-separated tokens. A
+        /// single space is assumed between tokens and the last token ends with ';', which is
+        /// removed by cutting off the last character. Two or more spaces in a row give empty tokens
         /// and change the count.
         /// </summary>
         private void SubReg(String text)
@@ -404,7 +404,7 @@ namespace ConvertAssembly
                     }
                 }
             }
-            // For three or more operands, substring 1 and 2 carry no ';', and only the last token
+            // For three or more operands, tokens 1 and 2 carry no ';', and only the last token
             // read (index 3) has its ';' removed. Tokens past index 3 are ignored.
             if (substring.Length >= 4) // 3 Thanh gi
             {
